@@ -1,0 +1,244 @@
+using AlneLio.Api.Context;
+using AlneLio.Api.Services.Interface;
+using AlneLio.Api.SmartSportsEntitys;
+using AlneLio.Api.Utilities;
+using AlneLio.Commons.Dto.LargeScreen;
+using AlneLio.Commons.Enum;
+using AutoMapper;
+using Microsoft.EntityFrameworkCore;
+
+namespace AlneLio.Api.Services.Impl
+{
+    public class LargeScreenService : ILargeScreenService
+    {
+        public SmartSportsContext _sportsContext;
+        private readonly IMapper _mapper;
+        private readonly ICacheService _caching;
+
+        public LargeScreenService(SmartSportsContext sportsContext, IMapper mapper, ICacheService caching)
+        {
+            _sportsContext = sportsContext;
+            _mapper = mapper;
+            _caching = caching;
+        }
+
+        public async Task<List<SportsProjectListDto>> SportsProjectList(int orgId)
+        {
+            string key = $"TestingProject_{orgId}";
+            var list = _caching.Get<List<SportsProjectListDto>>(key);
+            // The list read from the database is returned without being written back to the cache,
+            // so every call on an empty cache queries again.
+            if (list == null || !list.Any())
+            {
+                list = await _sportsContext.XW_TestingProject.Where(x => x.OrgId == orgId).Select(x => new SportsProjectListDto
+                {
+                    ProjectId = x.ProjectId,
+                    ProjectName = x.ProjectName,
+                    CategoryValue = x.CategoryValue,
+                    CategoryEnum = x.CategoryEnum,
+                    Unit = Tool.GetUnit((SportsTestItemType)x.CategoryValue),
+                }).ToListAsync();
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// 获取学校体测大屏综合信息
+        /// </summary>
+        /// <param name="orgId"></param>
+        /// <returns></returns>
+        public async Task<LargeScreenDto> ItemResultLargeScreenData(int orgId)
+        {
+            LargeScreenDto res = new LargeScreenDto();
+            string schoolKeyKey = $"School_{orgId}";
+            string schoolCode = _caching.Get(schoolKeyKey);
+            if (string.IsNullOrWhiteSpace(schoolCode))
+            {
+                schoolCode = await _sportsContext.School.Where(x => x.Id == orgId).Select(x => x.SchoolCode).FirstAsync();
+                // Stored with -1 as the expiry, the same school code is then reused by both
+                // methods below.
+                _caching.Add(schoolKeyKey, schoolCode, -1, false);
+            }
+            string sportsTestDataKey = $"SportsTestData_{schoolCode}";
+            string studentListKey = $"StudentList_{schoolCode}";
+            var studentList = _caching.Get<List<StudentListDto>>(studentListKey);
+            if (studentList == null || studentList.Count == 0)
+            {
+                studentList = await _sportsContext.Student.Where(x => x.SchoolCode == schoolCode).Select(x => new StudentListDto 
+                { 
+                    StudentNo = x.StudentNo, 
+                    Sex = x.Sex, 
+                    Photo = x.Photo ?? "" 
+                }).ToListAsync();
+                // The student list is cached for an hour, so the boy and girl counts and the
+                // photos can trail changes by up to that long.
+                _caching.AddObject(studentListKey, studentList, 60 * 60, false);
+            }
+            res.BasicInfo.FemaleCount = studentList.Count(x => x.Sex == 2);
+            res.BasicInfo.MaleCount = studentList.Count(x => x.Sex == 1);
+
+            var sportsTestData = _caching.Get<List<SportsTestDataDto>>(sportsTestDataKey);
+            if (sportsTestData == null || sportsTestData.Count == 0)
+            {
+                sportsTestData = await _sportsContext.SportsTestValue.Where(x => x.SchoolCode == schoolCode && (int)x.DataSource == 3).Select(x => new SportsTestDataDto
+                {
+                    SchoolCode = x.SchoolCode,
+                    CategoryValue = x.CategoryValue,
+                    ClassId = x.ClassId,
+                    ClassName = x.ClassName,
+                    GradeId = x.GradeId,
+                    GradeName = x.GradeName,
+                    TeacherId = x.TeacherId,
+                    StudentNo = x.StudentNo,
+                    StudentName = x.StudentName,
+                    Sex = x.Sex,
+                    ScoreTime = x.ScoreTime,
+                    Height = x.Height,
+                    Weight = x.Weight,
+                    Value = x.Value,
+                    Score = x.Score,
+                    Rank = x.Rank,
+                }).ToListAsync();
+                // Test results are cached for only 60 seconds, so rankings and weekly counts
+                // follow new tests within about a minute.
+                _caching.AddObject(sportsTestDataKey, sportsTestData, 60, false);
+            }
+
+            // Keeps each student's single highest-scoring record.
+            var datalist = sportsTestData
+                           .GroupBy(x => x.StudentNo)
+                           .Select(g => g.OrderByDescending(x => x.Score).First())
+                           .ToList();
+
+            // Each group is rebuilt from the full sportsTestData, not just from datalist, so a
+            // student who tested an item several times counts once per attempt both in the rate
+            // and in the top ten.
+            var itemData = sportsTestData
+            .GroupBy(x => x.CategoryValue)
+            .Select(g => new ItemDataDto
+            {
+                CategoryValue = g.Key,
+                ExcellentRate = (int)Math.Round(sportsTestData.Count(x => x.CategoryValue == g.Key && x.Score > 80) * 100.0 / Math.Max(sportsTestData.Count(x => x.CategoryValue == g.Key), 1), MidpointRounding.AwayFromZero),
+               
+                MaleRankList = g.Where(x => x.Sex == 1).OrderByDescending(x => x.Value).Take(10).Select((x, index) => new StudentScoreRankingDto
+                {
+                    Rank = index + 1,
+                    StudentNo = x.StudentNo,
+                    StudentName = x.StudentName,
+                    Value = x.CategoryValue == 1 ? $"{x.Height}cm/{x.Weight}kg" : $"{x.Value}{Tool.GetUnit((SportsTestItemType)x.CategoryValue)}"
+                }).ToList(),
+
+                FemaleRankList = g.Where(x => x.Sex == 2).OrderByDescending(x => x.Value).Take(10).Select((x, index) => new StudentScoreRankingDto
+                {
+                    Rank = index + 1,
+                    StudentNo = x.StudentNo,
+                    StudentName = x.StudentName,
+                    Value = x.CategoryValue == 1 ? $"{x.Height}cm/{x.Weight}kg" : $"{x.Value}{Tool.GetUnit((SportsTestItemType)x.CategoryValue)}"
+                }).ToList()
+            }).ToList();
+            res.ItemDatalist = itemData;
+            //班级体测成绩优秀率排行榜
+            string classListKey = $"ClassList_{schoolCode}";
+            var classList = _caching.Get<List<S_Class>>(classListKey);
+            if (classList == null || classList.Count == 0)
+            {
+                classList = await _sportsContext.Class.Where(x => x.SchoolCode == schoolCode).ToListAsync();
+                _caching.AddObject(classListKey, classList, 60 * 60, false);
+            }
+            // Ranks classes by number of test records, not by excellence rate, and keeps the top
+            // five; a class id missing from the class list shows an empty name.
+            res.ClassSportsRankList = sportsTestData
+            .GroupBy(x => new { x.ClassId })
+            .Select(g => new ClassSportsRankingDto
+            {
+                ClassId = g.Key.ClassId,
+                ClassName = classList.Where(c => c.Id == g.Key.ClassId).Select(x => x.GradeName + "-" + x.ClassName).FirstOrDefault() ?? "",
+                Count = g.Count()
+            }).OrderByDescending(x => x.Count).Take(5).Select((x, index) =>
+            {
+                x.Rank = index + 1;
+                return x;
+            }).ToList();
+
+            // 获取本周的开始和结束日期  
+            DateTime today = DateTime.Today;
+            // DayOfWeek counts Sunday as 0, so on a Sunday this lands on the following Monday
+            // rather than the one six days back, and this week's count covers days that have not
+            // happened yet.
+            DateTime startOfThisWeek = today.AddDays(-(int)today.DayOfWeek + 1); // 加1是为了从星期一开始  
+            DateTime startOfNextWeek = startOfThisWeek.AddDays(7);
+            DateTime startOfLastWeek = startOfThisWeek.AddDays(-7);
+            int weekCount = sportsTestData.Count(x => x.ScoreTime >= startOfThisWeek && x.ScoreTime < startOfNextWeek);
+            int lastWeekCount = sportsTestData.Count(x => x.ScoreTime >= startOfLastWeek && x.ScoreTime < startOfThisWeek);
+            res.BasicInfo.WeekTrainingCount = weekCount;
+            // Negative when this week has fewer tests than last week.
+            res.BasicInfo.Increase = weekCount - lastWeekCount;
+
+            return res;
+        }
+
+        /// <summary>
+        /// 获取项目实时成绩
+        /// 禁止直接缓存到Redis中,数据量过大
+        /// </summary>
+        /// <param name="orgId"></param>
+        /// <param name="lastTime"></param>
+        /// <returns></returns>
+        public async Task<List<ItemRealTimeResultDto>> ItemRealTimeResult(int orgId, DateTime? lastTime = null)
+        {
+            string schoolKeyKey = $"School_{orgId}";
+            string testSourceProjectKey = $"TestingProject_{orgId}";
+            // This only reads the key written by ItemResultLargeScreenData and does not fall back
+            // to the database, so before that runs the school code, student photos and project
+            // names come back empty.
+            string schoolCode = _caching.Get(schoolKeyKey);
+
+            string studentListKey = $"StudentList_{schoolCode}";
+            var studentList = _caching.Get<List<StudentListDto>>(studentListKey) ?? new List<StudentListDto>();
+            var sportsProjectList = _caching.Get<List<SportsProjectListDto>>(testSourceProjectKey) ?? new List<SportsProjectListDto>();
+            // ToDictionary throws if two cached projects share a CategoryValue, or two students
+            // share a StudentNo below.
+            Dictionary<int, string> sportsProjectDict = sportsProjectList.ToDictionary(t => t.CategoryValue, t => t.ProjectName);
+            Dictionary<string, string> studentPhotoDict = studentList.Where(s => !string.IsNullOrEmpty(s.StudentNo)).ToDictionary(s => s.StudentNo, s => s.Photo ?? string.Empty);
+           
+            // Without lastTime this returns the 50 newest rows. With lastTime it returns at most
+            // the 50 newest after that time, so when more than 50 arrive between calls the older
+            // ones are never sent.
+            var data = await _sportsContext.SportsTestValue
+              .Where(s => s.SchoolCode == schoolCode && (int)s.DataSource == 3 && (!lastTime.HasValue || s.ScoreTime > lastTime.Value))
+              .OrderByDescending(s => s.ScoreTime)
+              .Select(s => new
+              {
+                  s.StudentNo,
+                  s.StudentName,
+                  s.GradeName,
+                  s.ClassName,
+                  s.CategoryValue,
+                  s.Value,
+                  s.Weight,
+                  s.Height,
+                  s.Score,
+                  s.Rank,
+                  s.ScoreTime,
+              })
+              .Take(50) // 只取最前面的50条
+              .ToListAsync();
+            // Rows are fetched newest first so Take keeps the latest, then put back in time order
+            // for the screen.
+            var datalist = data.OrderBy(x => x.ScoreTime).ToList();
+
+            return datalist.Select(x => new ItemRealTimeResultDto
+            {
+                StudentNo = x.StudentNo,
+                StudentName = x.StudentName,
+                Photo = studentPhotoDict.TryGetValue(x.StudentNo, out string? photo) ? photo : string.Empty,
+                GradeAndClassName = x.GradeName + "-" + x.ClassName,
+                CategoryValue = x.CategoryValue,
+                Value = x.CategoryValue == 1 ? $"{x.Height}cm/{x.Weight}kg" : $"{x.Value}{Tool.GetUnit((SportsTestItemType)x.CategoryValue)}",
+                Score = x.Score,
+                Rank = string.IsNullOrEmpty(x.Rank) ? "不及格" : x.Rank,
+                ScoreTime = x.ScoreTime.ToString("yyyy-MM-dd HH:mm:ss"),
+            }).ToList();
+        }
+    }
+}

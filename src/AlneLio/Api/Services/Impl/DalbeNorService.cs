@@ -79,8 +79,8 @@ namespace AlneLio.Api.Services.Impl
                                Id = s.Id,
                                ClassId = s.ClassId,
                                ClassName = s.ClassName,
-                               GradeId = s.GradeId,
-                               GradeName = s.GradeName,
+                               GradeId = c.GradeId,
+                               GradeName = c.GradeName,
                                StudentName = s.StudentName,
                                StudentNo = s.StudentNo,
                                Photo = s.Photo,
@@ -699,7 +699,7 @@ namespace AlneLio.Api.Services.Impl
             }).ToList();
             var tableDataPersonAnalysisVo = new TableDataPersonAnalysisVo
             {
-                AllCount=trains.Sum(x=>x.StudentNumber??0),
+                AllCount=trains.Sum(x=>x.TrainCount??0),
                 JoinCount=studentList.Count,
                 PassCount=studentList.Count(x=>x.Score!=60),
                 HistoryList = historyList,

@@ -235,14 +235,14 @@ public class N_SportsTestValue
     /// </summary>
     [Display(Name = "当前年份")]
     [Comment("当前年份")]
-    [Column(TypeName = "int)")]
+    [Column(TypeName = "int")]
     public int Year { get; set; }
     /// <summary>
     /// 学期
     /// </summary>
     [Display(Name = "学期")]
     [Comment("学期")]
-    [Column(TypeName = "int)")]
+    [Column(TypeName = "int")]
     public SemesterEnum Semester { get; set; }
 
     /// <summary>
@@ -250,7 +250,7 @@ public class N_SportsTestValue
     /// </summary>
     [Display(Name = "创建人")]
     [Comment("创建人")]
-    [Column(TypeName = "int)")]
+    [Column(TypeName = "int")]
     public int Creator { get; set; }
 
     /// <summary>
@@ -265,7 +265,7 @@ public class N_SportsTestValue
 
     [Display(Name = "修改人")]
     [Comment("修改人")]
-    [Column(TypeName = "int)")]
+    [Column(TypeName = "int")]
     public int Modifier { get; set; }
 
     /// <summary>

@@ -30,7 +30,7 @@ public class S_SchoolAssocGrade
 
     [Display(Name = "创建人")]
     [Comment("创建人")]
-    [Column(TypeName = "int)")]
+    [Column(TypeName = "int")]
     public int Creator { get; set; }
 
     /// <summary>
@@ -47,7 +47,7 @@ public class S_SchoolAssocGrade
     /// </summary>
     [Display(Name = "修改人")]
     [Comment("修改人")]
-    [Column(TypeName = "int)")]
+    [Column(TypeName = "int")]
     public int Modifier { get; set; }
 
     [Display(Name = "修改时间")]

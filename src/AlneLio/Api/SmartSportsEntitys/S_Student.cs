@@ -8,7 +8,7 @@ namespace AlneLio.Api.SmartSportsEntitys;
 /// <summary>
 /// 报考考试学生表
 /// </summary>
-[Table("S_Student", Schema = null)]
+[Table("S_Student")]
 public class S_Student
 {
 
@@ -192,7 +192,7 @@ public class S_Student
       /// a user row.
       /// </summary>
       [Display(Name = "创建人")]
-      [Column(TypeName = "int)")]
+      [Column(TypeName = "int")]
       [CommentAttribute("创建人")]
       public int? Creator { get; set; }
 
@@ -206,7 +206,7 @@ public class S_Student
       public DateTime? CreateDate { get; set; }
 
       [Display(Name = "修改人")]
-      [Column(TypeName = "int)")]
+      [Column(TypeName = "int")]
       [CommentAttribute("修改人")]
       public int? Modifier { get; set; }
 

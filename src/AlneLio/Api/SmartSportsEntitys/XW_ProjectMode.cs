@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations;
 
 namespace AlneLio.Api.SmartSportsEntitys;
 
-[Table("XW_ProjectMode", Schema = null)]
+[Table("XW_ProjectMode")]
 public class XW_ProjectMode
 {
 

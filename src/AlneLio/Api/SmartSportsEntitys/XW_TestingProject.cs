@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations;
 
 namespace AlneLio.Api.SmartSportsEntitys;
 
-[Table("XW_TestingProject", Schema = null)]
+[Table("XW_TestingProject")]
 public class XW_TestingProject
 {
 

@@ -223,14 +223,19 @@ namespace AlneLio.Api.Tests
         }
 
         [Fact]
-        public async Task HistoryPersonListGet_RanksTheGrade()
+        public async Task HistoryPersonListGet_RanksTheGradeAndCountsPassesFrom60()
         {
-            var (school, projectId, _) = await Session();
+            var school = _api.NewSchool(("甲", 1, null), ("乙", 2, null), ("丙", 1, null));
+            var projectId = ApiFixture.NextId();
+            _api.NewProject(school, projectId, "OneMinuteRopeSkipping", 5);
+            var failed = ApiFixture.Row(school, 2, 5000);
+            failed.Score = 30;
+            await _api.Upload(school, projectId, 1, ApiFixture.Row(school, 0, 70), ApiFixture.Row(school, 1, 50), failed);
 
             var table = await Post<TableDataPersonAnalysisVo>("HistoryPersonListGet", new HistoryPersonListDto { OrgId = school.OrgId, ProjectKind = projectId, ModelType = 1, GradeId = school.Grade.Id, Sex = "0" });
 
-            Assert.Equal((2, 2), (table.AllCount, table.JoinCount));
-            Assert.Equal(new[] { ("男生", 120, 1), ("女生", 50, 2) }, table.HistoryList.Select(h => (h.StudentName, h.Achievement, h.Rank)));
+            Assert.Equal((3, 3, 2), (table.AllCount, table.JoinCount, table.PassCount));
+            Assert.Equal(new[] { ("丙", 5000, 30.0, 1), ("甲", 70, 60.0, 2), ("乙", 50, 60.0, 3) }, table.HistoryList.Select(h => (h.StudentName, h.Achievement, h.Score, h.Rank)));
         }
 
         [Fact]
@@ -256,7 +261,7 @@ namespace AlneLio.Api.Tests
             var trend = await Post<ScoreRankingVo>("ScoreRanking", new ScoreRankingDto { OrgId = school.OrgId, ProjectKind = projectId, ModelType = 7, GradeId = school.Grade.Id, Times = "0", Sex = "1" });
 
             Assert.Equal(new[] { "快", "慢" }, table.HistoryList.Select(h => h.StudentName));
-            Assert.Equal(new[] { "快", "慢" }, trend.Lists.Select(l => l.Name));
+            Assert.Equal(new[] { ("快", "8.045"), ("慢", "9.000") }, trend.Lists.Select(l => (l.Name, l.Achievement)));
         }
 
         [Fact]

@@ -42,19 +42,20 @@ namespace AlneLio.Api.Tests
         }
 
         [Fact]
-        public async Task ItemResultLargeScreenData_SummarisesTheSchool()
+        public async Task ItemResultLargeScreenData_SummarisesTheSchoolWithEachStudentsBestRecord()
         {
             var school = await School();
+            await _api.Upload(school, _api.Db(c => c.XW_TestingProject.Single(p => p.OrgId == school.OrgId).ProjectId), 1, 60);
 
             var screen = await Get<LargeScreenDto>($"ItemResultLargeScreenData?orgId={school.OrgId}");
 
-            Assert.Equal((2, 1, 3, 3), (screen.BasicInfo.MaleCount, screen.BasicInfo.FemaleCount, screen.BasicInfo.WeekTrainingCount, screen.BasicInfo.Increase));
+            Assert.Equal((2, 1, 4, 4), (screen.BasicInfo.MaleCount, screen.BasicInfo.FemaleCount, screen.BasicInfo.WeekTrainingCount, screen.BasicInfo.Increase));
             var item = Assert.Single(screen.ItemDatalist);
             Assert.Equal((5, 67), (item.CategoryValue, item.ExcellentRate));
             Assert.Equal(new[] { ("男一", "120个", 1), ("男二", "50个", 2) }, item.MaleRankList.Select(r => (r.StudentName, r.Value, r.Rank)));
             Assert.Equal("女一", Assert.Single(item.FemaleRankList).StudentName);
             var rank = Assert.Single(screen.ClassSportsRankList);
-            Assert.Equal(("一年级-1班", 3, 1), (rank.ClassName, rank.Count, rank.Rank));
+            Assert.Equal(("一年级-1班", 4, 1), (rank.ClassName, rank.Count, rank.Rank));
         }
 
         [Fact]

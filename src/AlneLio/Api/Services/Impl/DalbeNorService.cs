@@ -701,7 +701,7 @@ namespace AlneLio.Api.Services.Impl
             {
                 AllCount=trains.Sum(x=>x.TrainCount??0),
                 JoinCount=studentList.Count,
-                PassCount=studentList.Count(x=>x.Score!=60),
+                PassCount=studentList.Count(x=>x.Score>=60),
                 HistoryList = historyList,
             };
             return tableDataPersonAnalysisVo;
@@ -739,7 +739,7 @@ namespace AlneLio.Api.Services.Impl
             x.ModelType == Convert.ToInt32(dto.ModelType)).ToListAsync();
             var trainIds = trains.Select(t => t.Id).ToList();
             (DateTime startDate, DateTime endDate) = dto.Times switch{
-                "1" => (DateTime.UtcNow.Date.AddDays(-(int)DateTime.UtcNow.Date.DayOfWeek + 1),DateTime.UtcNow.Date.AddDays(7-(int)DateTime.UtcNow.Date.DayOfWeek)),
+                "1" => (DateTime.UtcNow.Date.AddDays(-(((int)DateTime.UtcNow.Date.DayOfWeek + 6) % 7)),DateTime.UtcNow.Date.AddDays(6-((int)DateTime.UtcNow.Date.DayOfWeek + 6) % 7)),
                 "2" => (new DateTime(DateTime.UtcNow.Date.Year, DateTime.UtcNow.Date.Month, 1), new DateTime(DateTime.UtcNow.Date.Year, DateTime.UtcNow.Date.Month,1).AddMonths(1).AddDays(-1)),
                 "3" => DateTime.UtcNow.Date.Month < 9 && DateTime.UtcNow.Date.Month > 2 ? (new DateTime(DateTime.UtcNow.Date.Year, 3, 1), new DateTime(DateTime.UtcNow.Date.Year, 8, DateTime.DaysInMonth(DateTime.UtcNow.Date.Year, 8))) : (new DateTime(DateTime.UtcNow.Date.Month >= 9 ? DateTime.UtcNow.Date.Year : DateTime.UtcNow.Date.Year - 1, 9, 1), new DateTime(DateTime.UtcNow.Date.Month >= 9 ? DateTime.UtcNow.Date.Year + 1 : DateTime.UtcNow.Date.Year, 2, DateTime.DaysInMonth(DateTime.UtcNow.Date.Month >= 9 ? DateTime.UtcNow.Date.Year + 1 : DateTime.UtcNow.Date.Year, 2))),
                 _ => (DateTime.MinValue, DateTime.MaxValue)
@@ -779,7 +779,7 @@ namespace AlneLio.Api.Services.Impl
             {
                 Name = x.StudentName,
                 ClassName = x.ClassName,
-                Achievement = dto.ModelType != 7 ? x.Achievement == null ? "无数据" : x.Achievement.Value.ToString() : x.Achievement == null ? "无数据" : $"{x.Achievement.Value / 1000}.{x.Achievement.Value % 1000}"
+                Achievement = dto.ModelType != 7 ? x.Achievement == null ? "无数据" : x.Achievement.Value.ToString() : x.Achievement == null ? "无数据" : $"{x.Achievement.Value / 1000}.{x.Achievement.Value % 1000:D3}"
             }).ToList();
 
             var returnData = new ScoreRankingVo()

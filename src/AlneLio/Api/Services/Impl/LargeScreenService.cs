@@ -26,8 +26,8 @@ namespace AlneLio.Api.Services.Impl
         {
             string key = $"TestingProject_{orgId}";
             var list = _caching.Get<List<SportsProjectListDto>>(key);
-            // The list read from the database is returned without being written back to the cache,
-            // so every call on an empty cache queries again.
+            // The list read from the database is cached for an hour, like the school's other lists,
+            // and ItemRealTimeResult reads it from there.
             if (list == null || !list.Any())
             {
                 list = await _sportsContext.XW_TestingProject.Where(x => x.OrgId == orgId).Select(x => new SportsProjectListDto
@@ -38,6 +38,7 @@ namespace AlneLio.Api.Services.Impl
                     CategoryEnum = x.CategoryEnum,
                     Unit = Tool.GetUnit((SportsTestItemType)x.CategoryValue),
                 }).ToListAsync();
+                _caching.AddObject(key, list, 60 * 60, false);
             }
             return list;
         }
@@ -104,21 +105,20 @@ namespace AlneLio.Api.Services.Impl
                 _caching.AddObject(sportsTestDataKey, sportsTestData, 60, false);
             }
 
-            // Keeps each student's single highest-scoring record.
+            // Keeps each student's single highest-scoring record per item.
             var datalist = sportsTestData
-                           .GroupBy(x => x.StudentNo)
+                           .GroupBy(x => new { x.StudentNo, x.CategoryValue })
                            .Select(g => g.OrderByDescending(x => x.Score).First())
                            .ToList();
 
-            // Each group is rebuilt from the full sportsTestData, not just from datalist, so a
-            // student who tested an item several times counts once per attempt both in the rate
-            // and in the top ten.
-            var itemData = sportsTestData
+            // Each item is built from datalist, so a student who tested an item several times
+            // counts once, with the best record, both in the rate and in the top ten.
+            var itemData = datalist
             .GroupBy(x => x.CategoryValue)
             .Select(g => new ItemDataDto
             {
                 CategoryValue = g.Key,
-                ExcellentRate = (int)Math.Round(sportsTestData.Count(x => x.CategoryValue == g.Key && x.Score > 80) * 100.0 / Math.Max(sportsTestData.Count(x => x.CategoryValue == g.Key), 1), MidpointRounding.AwayFromZero),
+                ExcellentRate = (int)Math.Round(datalist.Count(x => x.CategoryValue == g.Key && x.Score > 80) * 100.0 / Math.Max(datalist.Count(x => x.CategoryValue == g.Key), 1), MidpointRounding.AwayFromZero),
                
                 MaleRankList = g.Where(x => x.Sex == 1).OrderByDescending(x => x.Value).Take(10).Select((x, index) => new StudentScoreRankingDto
                 {
@@ -162,10 +162,9 @@ namespace AlneLio.Api.Services.Impl
 
             // 获取本周的开始和结束日期  
             DateTime today = DateTime.Today;
-            // DayOfWeek counts Sunday as 0, so on a Sunday this lands on the following Monday
-            // rather than the one six days back, and this week's count covers days that have not
-            // happened yet.
-            DateTime startOfThisWeek = today.AddDays(-(int)today.DayOfWeek + 1); // 加1是为了从星期一开始  
+            // DayOfWeek counts Sunday as 0, so the days since Monday are (DayOfWeek + 6) % 7 and
+            // the week starts on the Monday on or before today, Sundays included.
+            DateTime startOfThisWeek = today.AddDays(-(((int)today.DayOfWeek + 6) % 7)); // 从星期一开始  
             DateTime startOfNextWeek = startOfThisWeek.AddDays(7);
             DateTime startOfLastWeek = startOfThisWeek.AddDays(-7);
             int weekCount = sportsTestData.Count(x => x.ScoreTime >= startOfThisWeek && x.ScoreTime < startOfNextWeek);
@@ -188,9 +187,9 @@ namespace AlneLio.Api.Services.Impl
         {
             string schoolKeyKey = $"School_{orgId}";
             string testSourceProjectKey = $"TestingProject_{orgId}";
-            // This only reads the key written by ItemResultLargeScreenData and does not fall back
-            // to the database, so before that runs the school code, student photos and project
-            // names come back empty.
+            // This only reads the keys written by ItemResultLargeScreenData and SportsProjectList
+            // and does not fall back to the database, so before those run the school code, student
+            // photos and project names come back empty.
             string schoolCode = _caching.Get(schoolKeyKey);
 
             string studentListKey = $"StudentList_{schoolCode}";

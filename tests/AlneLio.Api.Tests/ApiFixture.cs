@@ -94,14 +94,15 @@ namespace AlneLio.Api.Tests
         }
 
         /// <summary>
-        /// A device's row for the i-th student of the school.
+        /// A device's row for the i-th student of the school, created on the first of this month: the
+        /// month reports end at the last day's midnight, so a row from that day would fall outside.
         /// </summary>
         public static AddTrainStudentDto Row(TestSchool school, int i, int? achievement, int? achievement2 = null, int? original = null) => new AddTrainStudentDto
         {
             StudentId = school.Students[i].Id, StudentNo = school.Students[i].StudentNo, StudentName = school.Students[i].StudentName,
             Sex = school.Students[i].Sex, GradeId = school.Grade.Id, GradeName = school.Grade.GradeName, ClassId = school.Class.Id,
             ClassName = school.Class.ClassName, Achievement = achievement, Achievement2 = achievement2 ?? achievement,
-            OriginalAchievement = original, Score = 0, CreateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
+            OriginalAchievement = original, Score = 0, CreateTime = $"{DateTime.UtcNow:yyyy-MM}-01 08:00:00"
         };
 
         /// <summary>

@@ -6,7 +6,6 @@ using AlneLio.Commons.Dto.Open;
 using CSRedis;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
-using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
@@ -25,13 +24,9 @@ namespace AlneLio.Api.Tests
 
         public ApiFixture()
         {
-            var options = new DbContextOptionsBuilder<SmartSportsContext>().UseMySql(Database, new MariaDbServerVersion(new Version(10, 11))).Options;
-            using (var context = new SmartSportsContext(options))
-            {
-                context.Database.EnsureDeleted();
-            }
             new CSRedisClient(Redis).NodesServerManager.FlushDb();
             Http = CreateClient();
+            Db(context => context.Database.EnsureDeleted() | context.Database.EnsureCreated());
         }
 
         public HttpClient Http { get; }

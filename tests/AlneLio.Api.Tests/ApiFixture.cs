@@ -89,8 +89,7 @@ namespace AlneLio.Api.Tests
         }
 
         /// <summary>
-        /// A device's row for the i-th student of the school, created on the first of this month: the
-        /// month reports end at the last day's midnight, so a row from that day would fall outside.
+        /// A device's row for the i-th student of the school, created on the first of this month.
         /// </summary>
         public static AddTrainStudentDto Row(TestSchool school, int i, int? achievement, int? achievement2 = null, int? original = null) => new AddTrainStudentDto
         {

@@ -242,11 +242,14 @@ namespace AlneLio.Api.Tests
         public async Task ScoreRanking_ListsTheTrendBestFirst()
         {
             var (school, projectId, _) = await Session();
+            var lastDay = ApiFixture.Row(school, 1, 80);
+            lastDay.CreateTime = $"{new DateTime(DateTime.UtcNow.Year, DateTime.UtcNow.Month, 1).AddMonths(1).AddDays(-1):yyyy-MM-dd} 10:00:00";
+            await _api.Upload(school, projectId, 1, lastDay);
 
             var trend = await Post<ScoreRankingVo>("ScoreRanking", new ScoreRankingDto { OrgId = school.OrgId, ProjectKind = projectId, ModelType = 1, GradeId = school.Grade.Id, Times = "2", Sex = "0" });
 
             Assert.Equal("2", trend.Times);
-            Assert.Equal(new[] { ("男生", "120"), ("女生", "50") }, trend.Lists.Select(l => (l.Name, l.Achievement)));
+            Assert.Equal(new[] { ("男生", "120"), ("女生", "80"), ("女生", "50") }, trend.Lists.Select(l => (l.Name, l.Achievement)));
         }
 
         [Fact]

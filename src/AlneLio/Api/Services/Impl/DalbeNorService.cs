@@ -446,7 +446,7 @@ namespace AlneLio.Api.Services.Impl
             // CreateTime is stored as text. Rows that do not parse are left out of the month
             // ranking and do not throw.
             var senmonthList = gradeTrainStudents.Where(x =>
-                x.GradeId == student.GradeId && DateTime.TryParse(x.CreateTime, out DateTime cTime) && cTime >= firstDayOfMonth && cTime <= lastDayOfMonth)
+                x.GradeId == student.GradeId && DateTime.TryParse(x.CreateTime, out DateTime cTime) && cTime >= firstDayOfMonth && cTime.Date <= lastDayOfMonth)
                     .OrderByDescending(x => x.Score).ToList();
             // The rank is the 1-based position after sorting by descending score. Equal scores
             // still get distinct consecutive ranks, in list order.
@@ -487,7 +487,7 @@ namespace AlneLio.Api.Services.Impl
             var currentDate = DateTime.UtcNow;
             var firstDayOfMonth = new DateTime(currentDate.Year, currentDate.Month, 1);
             var lastDayOfMonth = firstDayOfMonth.AddMonths(1).AddDays(-1);
-            var senmonthList = studentList.Where(x=>x.GradeId== student.GradeId && DateTime.TryParse(x.CreateTime, out DateTime cTime) && cTime >= firstDayOfMonth && cTime <= lastDayOfMonth)
+            var senmonthList = studentList.Where(x=>x.GradeId== student.GradeId && DateTime.TryParse(x.CreateTime, out DateTime cTime) && cTime >= firstDayOfMonth && cTime.Date <= lastDayOfMonth)
                 .OrderByDescending(x => x.Score).ToList();
             //年级排名
             var senMonthRanking = senmonthList.Select((x, index) => new
@@ -545,7 +545,7 @@ namespace AlneLio.Api.Services.Impl
             var firstDayOfMonth = new DateTime(currentDate.Year, currentDate.Month, 1);
             var lastDayOfMonth = firstDayOfMonth.AddMonths(1).AddDays(-1);
             //单月班级排名
-            var senmonthList = studentList.Where(x => x.GradeId == student.GradeId && DateTime.TryParse(x.CreateTime, out DateTime cTime) && cTime >= firstDayOfMonth && cTime <= lastDayOfMonth)
+            var senmonthList = studentList.Where(x => x.GradeId == student.GradeId && DateTime.TryParse(x.CreateTime, out DateTime cTime) && cTime >= firstDayOfMonth && cTime.Date <= lastDayOfMonth)
                 .OrderByDescending(x => x.Achievement).ToList();
             var senMonthRanking = senmonthList.Select((x, index) => new
             {
@@ -617,7 +617,7 @@ namespace AlneLio.Api.Services.Impl
             var historyList = studentList.Where(x => x.GradeId == student.GradeId).OrderByDescending(x => x.Achievement).ToList()
                 .Select((x, index) => new  {  Entity = x, Rank = index + 1  })
                 .ToList();
-            var senmonthList = studentList.Where(x => x.GradeId == student.GradeId && DateTime.TryParse(x.CreateTime, out DateTime cTime) && cTime >= firstDayOfMonth && cTime <= lastDayOfMonth)
+            var senmonthList = studentList.Where(x => x.GradeId == student.GradeId && DateTime.TryParse(x.CreateTime, out DateTime cTime) && cTime >= firstDayOfMonth && cTime.Date <= lastDayOfMonth)
                 .OrderByDescending(x => x.Achievement).ToList().Select((x, index) => new
                 {
                     Entity = x,
@@ -757,7 +757,7 @@ namespace AlneLio.Api.Services.Impl
                 }).ToListAsync();
             // Rows whose CreateTime does not parse are dropped. Sex "1" or "2" filters by the
             // stored code, and anything else keeps everyone.
-            var studnetTempList = studentList.Where(x => DateTime.TryParse(x.CreateTime, out DateTime cTime) && cTime >= startDate && cTime <= endDate).Where(x =>
+            var studnetTempList = studentList.Where(x => DateTime.TryParse(x.CreateTime, out DateTime cTime) && cTime >= startDate && cTime.Date <= endDate).Where(x =>
             {
                 if (dto.Sex == "1")
                 {

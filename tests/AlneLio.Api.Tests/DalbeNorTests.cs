@@ -177,7 +177,8 @@ namespace AlneLio.Api.Tests
             var values = _api.Db(c => c.SportsTestValue.Where(x => x.SchoolCode == school.Code).ToList()).ToDictionary(v => v.CategoryEnum);
             Assert.Equal(4, values.Count);
             Assert.Equal((100f, "优秀"), (values["SitAndReach"].Value, values["SitAndReach"].Rank));
-            Assert.Equal((21.5f, 170f, 60.5f), (values["BMI"].Value, values["BMI"].Height.Value, values["BMI"].Weight.Value));
+            // BMI 21.5 falls in the [0, 100) band, which sets the stored score as well as the rank.
+            Assert.Equal((21.5f, 170f, 60.5f, 60f), (values["BMI"].Value, values["BMI"].Height.Value, values["BMI"].Weight.Value, values["BMI"].Score));
             Assert.Equal(8.45f, values["MeterRun_50"].Value);
         }
 
@@ -197,8 +198,10 @@ namespace AlneLio.Api.Tests
             var (school, projectId, _) = await Session();
 
             var history = await Post<TrainHistoryResponseDto>("HistoryGet", new HistoryGetDto { OrgId = school.OrgId, ProjectKind = projectId, ModelType = 1, StudentId = school.Students[0].Id });
+            var untested = await Post<TrainHistoryResponseDto>("HistoryGet", new HistoryGetDto { OrgId = school.OrgId, ProjectKind = projectId, ModelType = 2, StudentId = school.Students[0].Id });
 
             Assert.Equal(("优秀", "1", "95"), (history.Rating, history.MonthRanking, history.Score));
+            Assert.Null(untested.MonthRanking);
         }
 
         [Fact]
@@ -216,10 +219,16 @@ namespace AlneLio.Api.Tests
         public async Task HistoryPersonGet_GivesTheBestResultAndItsPlace()
         {
             var (school, projectId, _) = await Session();
+            // The girl's best, 100, is from last month; this month she has 50.
+            var lastMonth = ApiFixture.Row(school, 1, 100);
+            lastMonth.CreateTime = $"{DateTime.UtcNow.AddMonths(-1):yyyy-MM}-01 08:00:00";
+            await _api.Upload(school, projectId, 1, lastMonth);
 
             var person = await Post<TrainHistoryPersonVo>("HistoryPersonGet", new HistoryPersonGetDto { OrgId = school.OrgId, ProjectKind = projectId, ModelType = 1, StudentId = school.Students[0].Id });
+            var girl = await Post<TrainHistoryPersonVo>("HistoryPersonGet", new HistoryPersonGetDto { OrgId = school.OrgId, ProjectKind = projectId, ModelType = 1, StudentId = school.Students[1].Id });
 
             Assert.Equal(("男生", "男", "120", "1", "1"), (person.StudentName, person.Sex, person.HistoryBestScore, person.HistoryRanking, person.MonthRanking));
+            Assert.Equal(("100", "2", "50", "2"), (girl.HistoryBestScore, girl.HistoryRanking, girl.MonthBestScore, girl.MonthRanking));
         }
 
         [Fact]

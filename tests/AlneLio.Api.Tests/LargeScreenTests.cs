@@ -62,6 +62,8 @@ namespace AlneLio.Api.Tests
         public async Task ItemRealTimeResult_ListsTheNewestResultsInTimeOrder()
         {
             var school = await School();
+            // Before the overview has cached the school code, the code is read from the database.
+            Assert.Equal(3, (await Get<List<ItemRealTimeResultDto>>($"ItemRealTimeResult?orgId={school.OrgId}")).Count);
             await Get<LargeScreenDto>($"ItemResultLargeScreenData?orgId={school.OrgId}");
 
             var results = await Get<List<ItemRealTimeResultDto>>($"ItemRealTimeResult?orgId={school.OrgId}");

@@ -96,7 +96,7 @@ public  class Sys_User
     /// 学校编号
     /// </summary>
     [Display(Name = "学校编号")]
-    [Editable(true), MaxLength(20), Column(TypeName = "nvarchar(100)")]
+    [Editable(true), MaxLength(100), Column(TypeName = "nvarchar(100)")]
     public string SchoolCode { get; set; }
 
     /// <summary>

@@ -371,8 +371,9 @@ namespace AlneLio.Api.Services.Impl
                         value = data.Achievement ?? 0;
                     }
 
-                    // Uses the same half-open MinValue <= value < MaxValue match as AddTrain, but
-                    // applied to the converted value.
+                    // The score AddTrain left on the row stands unless the converted value matches
+                    // a standard, with the same half-open MinValue <= value < MaxValue rule.
+                    sportsTestValueEntity.Score = (float)(data.Score ?? 0);
                     var hs = healthStandards.Where(x =>
                             x.CategoryEnum.Equals(categoryEnum) && x.GradeId == data.GradeId && x.Sex == data.Sex &&
                             value >= x.MinValue && value < x.MaxValue)
@@ -382,7 +383,6 @@ namespace AlneLio.Api.Services.Impl
                         sportsTestValueEntity.Score = hs.Score;
                         sportsTestValueEntity.Rank = hs.Rank;
                     }
-                    sportsTestValueEntity.Score = (float)(data.Score ?? 0);
                     sportsTestValueEntity.SchoolCode = schoolCode;
 
                     sportsTestValueEntity.Sex = (int)data.Sex;
@@ -484,6 +484,11 @@ namespace AlneLio.Api.Services.Impl
             // Rows are matched by StudentId only, so with several sessions the first row found is
             // the one reported.
             var student = studentList.Where(x => x.StudentId == Convert.ToInt32(dto.StudentId)).FirstOrDefault();
+            // A student with no sessions in this project and mode gets an empty result, not an error.
+            if (student == null)
+            {
+                return new TrainHistoryResponseDto();
+            }
             var currentDate = DateTime.UtcNow;
             var firstDayOfMonth = new DateTime(currentDate.Year, currentDate.Month, 1);
             var lastDayOfMonth = firstDayOfMonth.AddMonths(1).AddDays(-1);
@@ -602,7 +607,8 @@ namespace AlneLio.Api.Services.Impl
                     x.Achievement,
                     x.CreateTime
                 }).ToListAsync();
-            // The student's row with the highest Achievement is the one reported and ranked.
+            // The student's row with the highest Achievement is the one reported and ranked over
+            // all history; within the month, the student's best row of the month is.
             var student = studentList.Where(x => x.StudentId == dto.StudentId).OrderByDescending(x=>x.Achievement).FirstOrDefault();
             if (student == null)
             {
@@ -634,10 +640,10 @@ namespace AlneLio.Api.Services.Impl
                 HeadImgUrl = headImgUrl,
                 Sex = student.Sex == 1 ? "男" : "女",
                 StudentName = student.StudentName,
-                HistoryBestScore = studentList.Max(x=>x.Achievement).ToString() ?? "无数据",
+                HistoryBestScore = student.Achievement.ToString() ?? "无数据",
                 HistoryRanking = historyList.FirstOrDefault(x => x.Entity.Achievement == student.Achievement)?.Rank.ToString()??"-1",
-                MonthBestScore = senmonthList.Max(x => x.Entity.Achievement).ToString() ?? "无数据",
-                MonthRanking = senmonthList.FirstOrDefault(x => x.Entity.Achievement == student.Achievement)?.Rank.ToString() ?? "-1",
+                MonthBestScore = senmonthList.Where(x => x.Entity.StudentId == student.StudentId).Max(x => x.Entity.Achievement).ToString() ?? "无数据",
+                MonthRanking = senmonthList.FirstOrDefault(x => x.Entity.StudentId == student.StudentId)?.Rank.ToString() ?? "-1",
                 
             };
             return list;

@@ -145,16 +145,18 @@ namespace AlneLio.Api.Services.Impl
                 classList = await _sportsContext.Class.Where(x => x.SchoolCode == schoolCode).ToListAsync();
                 _caching.AddObject(classListKey, classList, 60 * 60, false);
             }
-            // Ranks classes by number of test records, not by excellence rate, and keeps the top
-            // five; a class id missing from the class list shows an empty name.
+            // Ranks classes by excellence rate, over each student's best record per item as the
+            // item rates are, and keeps the top five; Count is the class's number of test records.
+            // A class id missing from the class list shows an empty name.
             res.ClassSportsRankList = sportsTestData
             .GroupBy(x => new { x.ClassId })
             .Select(g => new ClassSportsRankingDto
             {
                 ClassId = g.Key.ClassId,
                 ClassName = classList.Where(c => c.Id == g.Key.ClassId).Select(x => x.GradeName + "-" + x.ClassName).FirstOrDefault() ?? "",
-                Count = g.Count()
-            }).OrderByDescending(x => x.Count).Take(5).Select((x, index) =>
+                Count = g.Count(),
+                ExcellentRate = (int)Math.Round(datalist.Count(x => x.ClassId == g.Key.ClassId && x.Score > 80) * 100.0 / Math.Max(datalist.Count(x => x.ClassId == g.Key.ClassId), 1), MidpointRounding.AwayFromZero)
+            }).OrderByDescending(x => x.ExcellentRate).Take(5).Select((x, index) =>
             {
                 x.Rank = index + 1;
                 return x;
@@ -187,10 +189,12 @@ namespace AlneLio.Api.Services.Impl
         {
             string schoolKeyKey = $"School_{orgId}";
             string testSourceProjectKey = $"TestingProject_{orgId}";
-            // This only reads the keys written by ItemResultLargeScreenData and SportsProjectList
-            // and does not fall back to the database, so before those run the school code, student
-            // photos and project names come back empty.
+            // The school code falls back to the database when ItemResultLargeScreenData has not
+            // cached it. The student photos and project names are only read from the keys written
+            // by ItemResultLargeScreenData and SportsProjectList, so before those run they come
+            // back empty.
             string schoolCode = _caching.Get(schoolKeyKey);
+            schoolCode ??= await _sportsContext.School.Where(x => x.Id == orgId).Select(x => x.SchoolCode).FirstOrDefaultAsync();
 
             string studentListKey = $"StudentList_{schoolCode}";
             var studentList = _caching.Get<List<StudentListDto>>(studentListKey) ?? new List<StudentListDto>();

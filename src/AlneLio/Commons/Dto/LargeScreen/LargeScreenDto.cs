@@ -48,6 +48,7 @@ namespace AlneLio.Commons.Dto.LargeScreen
         public int ClassId { get; set; }
         public string ClassName { get; set; }
         public int Count { get; set; }
+        public int ExcellentRate { get; set; }
         public int Rank { get; set; }
     }
 }

@@ -99,7 +99,7 @@ namespace AlneLio.Api.Services.Impl
             // FirstAsync throws when no school has this orgId. The same applies in the other
             // methods that resolve schoolCode this way.
             var schoolCode = await _sportsContext.School.Where(x => x.Id == orgId).Select(x => x.SchoolCode).FirstAsync();
-            var m = await (from c in _sportsContext.Class
+            var rosterList = await (from c in _sportsContext.Class
                            join g in _sportsContext.Grade
                            on c.GradeId equals g.Id
                            where c.SchoolCode == schoolCode
@@ -114,7 +114,7 @@ namespace AlneLio.Api.Services.Impl
                                RuleGradeId = c.GradeId,
                                GradeName = g.GradeName,
                            }).ToListAsync();
-            foreach (SportsRosterDto item in m)
+            foreach (SportsRosterDto item in rosterList)
             {
                 // This is a separate query for each class, so the number of database round trips
                 // grows with the number of classes.
@@ -145,7 +145,7 @@ namespace AlneLio.Api.Services.Impl
                     RosterStudentList=rosterStudentList
                 });
             }
-            return m;
+            return rosterList;
         }
 
         /// <summary>
@@ -251,13 +251,13 @@ namespace AlneLio.Api.Services.Impl
 
         public async Task<TrainDto> AddTrain(AddTrainDto dto)
         {
-            var xwProject = await _sportsContext.XW_TestingProject.ToListAsync();
+            var testingProjects = await _sportsContext.XW_TestingProject.ToListAsync();
             var healthStandards = await _sportsContext.HealthStandards.ToListAsync();
             try
             {
                 dto.StudentList.ForEach(stu =>
                 {
-                    var project = xwProject.Where(x => x.ProjectId == dto.ProjectId).FirstOrDefault();
+                    var project = testingProjects.Where(x => x.ProjectId == dto.ProjectId).FirstOrDefault();
                     var categoryEnum = project?.CategoryEnum ?? "";
                     if (dto.ProjectId == 4 || dto.ProjectId == 11)
                     {
@@ -314,15 +314,15 @@ namespace AlneLio.Api.Services.Impl
                 var entity = _mapper.Map<XW_SportsTestData>(dto);
 
                 await _sportsContext.XW_SportsTestData.AddAsync(entity);
-                var sportsTestValueEntinys = await AddSportsTestValueEntity(dto, healthStandards, xwProject);
+                var sportsTestValueEntities = await AddSportsTestValueEntity(dto, healthStandards, testingProjects);
 
-                await _sportsContext.SportsTestValue.AddRangeAsync(sportsTestValueEntinys);
+                await _sportsContext.SportsTestValue.AddRangeAsync(sportsTestValueEntities);
                 // The test record and all value rows are written in this single SaveChanges, so
                 // either all of them persist or none do.
                 await _sportsContext.SaveChangesAsync();
-                var m = _mapper.Map<TrainDto>(entity);
+                var trainDto = _mapper.Map<TrainDto>(entity);
                 Console.WriteLine("新增成功");
-                return m;
+                return trainDto;
             }
             catch (Exception e)
             {
@@ -335,12 +335,12 @@ namespace AlneLio.Api.Services.Impl
         /// Builds one value row per student with a non-zero Achievement, converting device units
         /// into the units the health standards use.
         /// </summary>
-        private async Task<List<N_SportsTestValue>> AddSportsTestValueEntity(AddTrainDto dto, List<N_HealthStandards> healthStandards, List<XW_TestingProject> xwProject)
+        private async Task<List<N_SportsTestValue>> AddSportsTestValueEntity(AddTrainDto dto, List<N_HealthStandards> healthStandards, List<XW_TestingProject> testingProjects)
         {
-            List<N_SportsTestValue> sportsTestValueEntinys = new List<N_SportsTestValue>();
+            List<N_SportsTestValue> sportsTestValueEntities = new List<N_SportsTestValue>();
             // FirstAsync throws when no school has this OrgId, which aborts the whole AddTrain.
             var schoolCode= await _sportsContext.School.Where(x => x.Id == dto.OrgId).Select(x => x.SchoolCode).FirstAsync();
-            var creatDate = DateTime.Now;
+            var createDate = DateTime.Now;
             foreach (var data in dto.StudentList)
             {
                 // A zero Achievement counts as not tested and produces no row. A null Achievement
@@ -348,7 +348,7 @@ namespace AlneLio.Api.Services.Impl
                 if (data.Achievement != 0)
                 {
                     var sportsTestValueEntity = new N_SportsTestValue();
-                    var project = xwProject.Where(x => x.ProjectId == dto.ProjectId).FirstOrDefault();
+                    var project = testingProjects.Where(x => x.ProjectId == dto.ProjectId).FirstOrDefault();
                     var categoryEnum = project?.CategoryEnum ?? "";
                     var value = (float)0;
                     // For BMI, Achievement2 holds the BMI times ten, Achievement the height times
@@ -401,19 +401,19 @@ namespace AlneLio.Api.Services.Impl
                     sportsTestValueEntity.StudentName = data.StudentName;
                     sportsTestValueEntity.Value = value;
                     sportsTestValueEntity.Creator = dto.OrgId ?? 0;
-                    sportsTestValueEntity.CreateDate = creatDate;
+                    sportsTestValueEntity.CreateDate = createDate;
                     // StartTime must be parseable by Convert.ToDateTime, otherwise the exception
                     // ends AddTrain with null.
                     sportsTestValueEntity.ScoreTime = Convert.ToDateTime(dto.StartTime);
                     sportsTestValueEntity.AdditionalScore = (float)(data.PlusesScore ?? 0);
-                    var semestert = new SemesterDto();
-                    sportsTestValueEntity.Year = semestert.Year;
-                    sportsTestValueEntity.Semester = semestert.Semester;
+                    var semester = new SemesterDto();
+                    sportsTestValueEntity.Year = semester.Year;
+                    sportsTestValueEntity.Semester = semester.Semester;
                     sportsTestValueEntity.IsDisplay = true;
-                    sportsTestValueEntinys.Add(sportsTestValueEntity);
+                    sportsTestValueEntities.Add(sportsTestValueEntity);
                 }
             }
-            return sportsTestValueEntinys;
+            return sportsTestValueEntities;
         }
 
         /// <summary>
@@ -445,19 +445,19 @@ namespace AlneLio.Api.Services.Impl
             }
             // CreateTime is stored as text. Rows that do not parse are left out of the month
             // ranking and do not throw.
-            var senmonthList = gradeTrainStudents.Where(x =>
+            var monthList = gradeTrainStudents.Where(x =>
                 x.GradeId == student.GradeId && DateTime.TryParse(x.CreateTime, out DateTime cTime) && cTime >= firstDayOfMonth && cTime.Date <= lastDayOfMonth)
                     .OrderByDescending(x => x.Score).ToList();
             // The rank is the 1-based position after sorting by descending score. Equal scores
             // still get distinct consecutive ranks, in list order.
-            var senMonthRanking = senmonthList.Select((x, index) => new
+            var monthRanking = monthList.Select((x, index) => new
             {
                 x.StudentId,
                 rank = index + 1
             }).FirstOrDefault(x => x.StudentId == student.StudentId)?.rank.ToString()
             ?? "无数据";
             gradeRankingVo.Rating = Util.GetRankStr(student.Score);
-            gradeRankingVo.MonthRanking = senMonthRanking;
+            gradeRankingVo.MonthRanking = monthRanking;
             gradeRankingVo.Score = student.Score.ToString();
             return gradeRankingVo;
         }
@@ -492,10 +492,10 @@ namespace AlneLio.Api.Services.Impl
             var currentDate = DateTime.UtcNow;
             var firstDayOfMonth = new DateTime(currentDate.Year, currentDate.Month, 1);
             var lastDayOfMonth = firstDayOfMonth.AddMonths(1).AddDays(-1);
-            var senmonthList = studentList.Where(x=>x.GradeId== student.GradeId && DateTime.TryParse(x.CreateTime, out DateTime cTime) && cTime >= firstDayOfMonth && cTime.Date <= lastDayOfMonth)
+            var monthList = studentList.Where(x=>x.GradeId== student.GradeId && DateTime.TryParse(x.CreateTime, out DateTime cTime) && cTime >= firstDayOfMonth && cTime.Date <= lastDayOfMonth)
                 .OrderByDescending(x => x.Score).ToList();
             //年级排名
-            var senMonthRanking = senmonthList.Select((x, index) => new
+            var monthRanking = monthList.Select((x, index) => new
             {
                 x.StudentId,
                 rank=index+1
@@ -504,7 +504,7 @@ namespace AlneLio.Api.Services.Impl
 
             return new TrainHistoryResponseDto() {
                 Rating = Util.GetRankStr(student.Score),
-                MonthRanking = senMonthRanking,
+                MonthRanking = monthRanking,
                 Score = student.Score.ToString()
             };
         }
@@ -550,9 +550,9 @@ namespace AlneLio.Api.Services.Impl
             var firstDayOfMonth = new DateTime(currentDate.Year, currentDate.Month, 1);
             var lastDayOfMonth = firstDayOfMonth.AddMonths(1).AddDays(-1);
             //单月班级排名
-            var senmonthList = studentList.Where(x => x.GradeId == student.GradeId && DateTime.TryParse(x.CreateTime, out DateTime cTime) && cTime >= firstDayOfMonth && cTime.Date <= lastDayOfMonth)
+            var monthList = studentList.Where(x => x.GradeId == student.GradeId && DateTime.TryParse(x.CreateTime, out DateTime cTime) && cTime >= firstDayOfMonth && cTime.Date <= lastDayOfMonth)
                 .OrderByDescending(x => x.Achievement).ToList();
-            var senMonthRanking = senmonthList.Select((x, index) => new
+            var monthRanking = monthList.Select((x, index) => new
             {
                 x.Id,
                 rank = index + 1
@@ -571,13 +571,13 @@ namespace AlneLio.Api.Services.Impl
                     StudentName = student.StudentName,
                     Achievement = student.Achievement.ToString()??"无数据",
                     Rating = studentRank,
-                    ClassRanking = senMonthRanking
+                    ClassRanking = monthRanking
                 },
                 SonData = new TrainAnalysisSonItemVo()
                 {
                     Rating=studentRank,
                     StudentName=student.StudentName,
-                    ClassRanking=senMonthRanking,
+                    ClassRanking=monthRanking,
                 }
             };
         }
@@ -623,7 +623,7 @@ namespace AlneLio.Api.Services.Impl
             var historyList = studentList.Where(x => x.GradeId == student.GradeId).OrderByDescending(x => x.Achievement).ToList()
                 .Select((x, index) => new  {  Entity = x, Rank = index + 1  })
                 .ToList();
-            var senmonthList = studentList.Where(x => x.GradeId == student.GradeId && DateTime.TryParse(x.CreateTime, out DateTime cTime) && cTime >= firstDayOfMonth && cTime.Date <= lastDayOfMonth)
+            var monthList = studentList.Where(x => x.GradeId == student.GradeId && DateTime.TryParse(x.CreateTime, out DateTime cTime) && cTime >= firstDayOfMonth && cTime.Date <= lastDayOfMonth)
                 .OrderByDescending(x => x.Achievement).ToList().Select((x, index) => new
                 {
                     Entity = x,
@@ -642,8 +642,8 @@ namespace AlneLio.Api.Services.Impl
                 StudentName = student.StudentName,
                 HistoryBestScore = student.Achievement.ToString() ?? "无数据",
                 HistoryRanking = historyList.FirstOrDefault(x => x.Entity.Achievement == student.Achievement)?.Rank.ToString()??"-1",
-                MonthBestScore = senmonthList.Where(x => x.Entity.StudentId == student.StudentId).Max(x => x.Entity.Achievement).ToString() ?? "无数据",
-                MonthRanking = senmonthList.FirstOrDefault(x => x.Entity.StudentId == student.StudentId)?.Rank.ToString() ?? "-1",
+                MonthBestScore = monthList.Where(x => x.Entity.StudentId == student.StudentId).Max(x => x.Entity.Achievement).ToString() ?? "无数据",
+                MonthRanking = monthList.FirstOrDefault(x => x.Entity.StudentId == student.StudentId)?.Rank.ToString() ?? "-1",
                 
             };
             return list;
@@ -763,7 +763,7 @@ namespace AlneLio.Api.Services.Impl
                 }).ToListAsync();
             // Rows whose CreateTime does not parse are dropped. Sex "1" or "2" filters by the
             // stored code, and anything else keeps everyone.
-            var studnetTempList = studentList.Where(x => DateTime.TryParse(x.CreateTime, out DateTime cTime) && cTime >= startDate && cTime.Date <= endDate).Where(x =>
+            var studentTempList = studentList.Where(x => DateTime.TryParse(x.CreateTime, out DateTime cTime) && cTime >= startDate && cTime.Date <= endDate).Where(x =>
             {
                 if (dto.Sex == "1")
                 {
@@ -779,7 +779,7 @@ namespace AlneLio.Api.Services.Impl
                 ).ToList();
             // Mode 7 sorts ascending and every other mode descending. Null achievements are pushed
             // to the end in both cases through the MaxValue and MinValue defaults.
-            var list = (dto.ModelType == 7 ? studnetTempList.OrderBy(x => x.Achievement ?? Int32.MaxValue) : studnetTempList.OrderByDescending(x => x.Achievement ?? Int32.MinValue)).ToList();
+            var list = (dto.ModelType == 7 ? studentTempList.OrderBy(x => x.Achievement ?? Int32.MaxValue) : studentTempList.OrderByDescending(x => x.Achievement ?? Int32.MinValue)).ToList();
 
             var returnList = list.Select(x => new RankingVo()
             {

@@ -51,14 +51,14 @@ namespace AlneLio.Api.Services.Impl
         public async Task<LargeScreenDto> ItemResultLargeScreenData(int orgId)
         {
             LargeScreenDto res = new LargeScreenDto();
-            string schoolKeyKey = $"School_{orgId}";
-            string schoolCode = _caching.Get(schoolKeyKey);
+            string schoolKey = $"School_{orgId}";
+            string schoolCode = _caching.Get(schoolKey);
             if (string.IsNullOrWhiteSpace(schoolCode))
             {
                 schoolCode = await _sportsContext.School.Where(x => x.Id == orgId).Select(x => x.SchoolCode).FirstAsync();
                 // Stored with -1 as the expiry, the same school code is then reused by both
                 // methods below.
-                _caching.Add(schoolKeyKey, schoolCode, -1, false);
+                _caching.Add(schoolKey, schoolCode, -1, false);
             }
             string sportsTestDataKey = $"SportsTestData_{schoolCode}";
             string studentListKey = $"StudentList_{schoolCode}";
@@ -187,13 +187,13 @@ namespace AlneLio.Api.Services.Impl
         /// <returns></returns>
         public async Task<List<ItemRealTimeResultDto>> ItemRealTimeResult(int orgId, DateTime? lastTime = null)
         {
-            string schoolKeyKey = $"School_{orgId}";
+            string schoolKey = $"School_{orgId}";
             string testSourceProjectKey = $"TestingProject_{orgId}";
             // The school code falls back to the database when ItemResultLargeScreenData has not
             // cached it. The student photos and project names are only read from the keys written
             // by ItemResultLargeScreenData and SportsProjectList, so before those run they come
             // back empty.
-            string schoolCode = _caching.Get(schoolKeyKey);
+            string schoolCode = _caching.Get(schoolKey);
             schoolCode ??= await _sportsContext.School.Where(x => x.Id == orgId).Select(x => x.SchoolCode).FirstOrDefaultAsync();
 
             string studentListKey = $"StudentList_{schoolCode}";

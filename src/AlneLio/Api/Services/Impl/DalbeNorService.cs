@@ -235,7 +235,7 @@ namespace AlneLio.Api.Services.Impl
                         {
                             Id = item.Id,
                             Sex = item.Sex,
-                            Name = Util.GetRank((float)item.Score).ToString(),
+                            Name = Util.GetRank(item.Score).ToString(),
                             Score = item.Score,
                             Max = item.MaxValue,
                             Min = item.MinValue
@@ -278,12 +278,12 @@ namespace AlneLio.Api.Services.Impl
                         // Rating keep whatever the device sent.
                         var hs = healthStandards.Where(x =>
                                 x.CategoryEnum.Equals(categoryEnum) && x.GradeId == stu.GradeId &&
-                                x.Sex == stu.Sex && (float?)tempVal >= x.MinValue && (float?)tempVal < x.MaxValue)
+                                x.Sex == stu.Sex && tempVal >= x.MinValue && tempVal < x.MaxValue)
                             .FirstOrDefault();
                         if (hs != null)
                         {
                             stu.Score = hs.Score;
-                            stu.Rating = Util.GetRank((float)hs.Score);
+                            stu.Rating = Util.GetRank(hs.Score);
                         }
                     }
                     else
@@ -292,13 +292,13 @@ namespace AlneLio.Api.Services.Impl
                         // Achievement.
                         var item = healthStandards.Where(x =>
                                 x.CategoryEnum.Equals(categoryEnum) && x.GradeId == stu.GradeId &&
-                                x.Sex == stu.Sex && (float?)stu.Achievement >= x.MinValue &&
-                                (float?)stu.Achievement < x.MaxValue)
+                                x.Sex == stu.Sex && stu.Achievement >= x.MinValue &&
+                                stu.Achievement < x.MaxValue)
                             .FirstOrDefault();
                         if (item != null)
                         {
                             stu.Score = item.Score;
-                            stu.Rating = Util.GetRank((float)item.Score);
+                            stu.Rating = Util.GetRank(item.Score);
                         }
                     }
 
@@ -350,7 +350,7 @@ namespace AlneLio.Api.Services.Impl
                     var sportsTestValueEntity = new N_SportsTestValue();
                     var project = testingProjects.Where(x => x.ProjectId == dto.ProjectId).FirstOrDefault();
                     var categoryEnum = project?.CategoryEnum ?? "";
-                    var value = (float)0;
+                    float value = 0;
                     // For BMI, Achievement2 holds the BMI times ten, Achievement the height times
                     // ten and OriginalAchievement the weight times a hundred. For example,
                     // Achievement2 = 215 gives a value of 21.5.
@@ -468,9 +468,9 @@ namespace AlneLio.Api.Services.Impl
         /// </summary>
         public async Task<TrainHistoryResponseDto> HistoryGet(HistoryGetDto dto)
         {
-            var trainIds = (await _sportsContext.XW_SportsTestData.Where(x => x.OrgId == Convert.ToInt64(dto.OrgId) &&
-            x.ProjectKind == Convert.ToInt32(dto.ProjectKind) &&
-            x.ModelType == Convert.ToInt32(dto.ModelType)).ToListAsync()).Select(t => t.Id).ToList();
+            var trainIds = (await _sportsContext.XW_SportsTestData.Where(x => x.OrgId == dto.OrgId &&
+            x.ProjectKind == dto.ProjectKind &&
+            x.ModelType == dto.ModelType).ToListAsync()).Select(t => t.Id).ToList();
             
             var studentList = await _sportsContext.XW_TrainStudents.Where(x => trainIds.Contains(x.XW_SportsTestDataId)).
                 Select(x => new {
@@ -483,7 +483,7 @@ namespace AlneLio.Api.Services.Impl
                 }).ToListAsync();
             // Rows are matched by StudentId only, so with several sessions the first row found is
             // the one reported.
-            var student = studentList.Where(x => x.StudentId == Convert.ToInt32(dto.StudentId)).FirstOrDefault();
+            var student = studentList.Where(x => x.StudentId == dto.StudentId).FirstOrDefault();
             // A student with no sessions in this project and mode gets an empty result, not an error.
             if (student == null)
             {
@@ -530,7 +530,7 @@ namespace AlneLio.Api.Services.Impl
                 }).FirstAsync();
             // The comparison set is every session of the same organisation, class name and mode.
             // Rows in that set are then narrowed to the student's grade and the current month.
-            var trainIds = (await _sportsContext.XW_SportsTestData.Where(x => x.OrgId == Convert.ToInt64(dto.OrgId) &&
+            var trainIds = (await _sportsContext.XW_SportsTestData.Where(x => x.OrgId == dto.OrgId &&
             x.ClassName == train.ClassName &&
             x.ModelType == Convert.ToInt32(train.ModelType)).ToListAsync()).Select(t => t.Id).ToList();
             var studentList = await _sportsContext.XW_TrainStudents.Where(x => trainIds.Contains(x.XW_SportsTestDataId)).
@@ -591,9 +591,9 @@ namespace AlneLio.Api.Services.Impl
         {
             // Summarises one student's best result and its place in the grade, both over all
             // history and within the current month.
-            var trainIds = (await _sportsContext.XW_SportsTestData.Where(x => x.OrgId == Convert.ToInt64(dto.OrgId) &&
-            x.ProjectKind == Convert.ToInt32(dto.ProjectKind) &&
-            x.ModelType == Convert.ToInt32(dto.ModelType)).ToListAsync()).Select(t => t.Id).ToList();
+            var trainIds = (await _sportsContext.XW_SportsTestData.Where(x => x.OrgId == dto.OrgId &&
+            x.ProjectKind == dto.ProjectKind &&
+            x.ModelType == dto.ModelType).ToListAsync()).Select(t => t.Id).ToList();
 
             var studentList = await _sportsContext.XW_TrainStudents.Where(x => trainIds.Contains(x.XW_SportsTestDataId)).
                 Select(x => new {
@@ -654,12 +654,12 @@ namespace AlneLio.Api.Services.Impl
         /// </summary>
         public async Task<TableDataPersonAnalysisVo> HistoryPersonListGet(HistoryPersonListDto dto)
         {
-            var trains = await _sportsContext.XW_SportsTestData.Where(x => x.OrgId == Convert.ToInt64(dto.OrgId) &&
-            x.ProjectKind == Convert.ToInt32(dto.ProjectKind) &&
-            x.ModelType == Convert.ToInt32(dto.ModelType)).ToListAsync();
+            var trains = await _sportsContext.XW_SportsTestData.Where(x => x.OrgId == dto.OrgId &&
+            x.ProjectKind == dto.ProjectKind &&
+            x.ModelType == dto.ModelType).ToListAsync();
             var trainIds = trains.Select(t => t.Id).ToList();
             var studentList = await _sportsContext.XW_TrainStudents
-                .Where(x => trainIds.Contains(x.XW_SportsTestDataId) && x.GradeId == Convert.ToInt64(dto.GradeId)).
+                .Where(x => trainIds.Contains(x.XW_SportsTestDataId) && x.GradeId == dto.GradeId).
                 Select(x => new PersonAnalysisVo
                 {
                     ClassName = x.ClassName,
@@ -740,9 +740,9 @@ namespace AlneLio.Api.Services.Impl
         /// <returns></returns>
         public async Task<ScoreRankingVo> ScoreRanking(ScoreRankingDto dto)
         {
-            var trains = await _sportsContext.XW_SportsTestData.Where(x => x.OrgId == Convert.ToInt64(dto.OrgId) &&
-            x.ProjectKind == Convert.ToInt32(dto.ProjectKind) &&
-            x.ModelType == Convert.ToInt32(dto.ModelType)).ToListAsync();
+            var trains = await _sportsContext.XW_SportsTestData.Where(x => x.OrgId == dto.OrgId &&
+            x.ProjectKind == dto.ProjectKind &&
+            x.ModelType == dto.ModelType).ToListAsync();
             var trainIds = trains.Select(t => t.Id).ToList();
             (DateTime startDate, DateTime endDate) = dto.Times switch{
                 "1" => (DateTime.UtcNow.Date.AddDays(-(((int)DateTime.UtcNow.Date.DayOfWeek + 6) % 7)),DateTime.UtcNow.Date.AddDays(6-((int)DateTime.UtcNow.Date.DayOfWeek + 6) % 7)),
@@ -752,7 +752,7 @@ namespace AlneLio.Api.Services.Impl
             };
 
             var studentList = await _sportsContext.XW_TrainStudents
-                .Where(x => trainIds.Contains(x.XW_SportsTestDataId) && x.GradeId == Convert.ToInt64(dto.GradeId))
+                .Where(x => trainIds.Contains(x.XW_SportsTestDataId) && x.GradeId == dto.GradeId)
                 .Select(x => new
                 {
                     x.StudentName,

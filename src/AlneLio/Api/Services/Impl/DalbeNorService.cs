@@ -38,32 +38,29 @@ namespace AlneLio.Api.Services.Impl
         /// <returns></returns>
         public async Task<DeviceInfoDto> DeviceInfo(string deviceSerial)
         {
-            var m = await _sportsContext.XW_Device.FirstOrDefaultAsync(x => x.DeviceSerial == deviceSerial);
-            var s = _mapper.Map<DeviceInfoDto>(m);
-            return s;
+            var device = await _sportsContext.XW_Device.FirstOrDefaultAsync(x => x.DeviceSerial == deviceSerial);
+            return _mapper.Map<DeviceInfoDto>(device);
         }
 
         public async Task<List<ProjectModeDto>> SportsModelTypeList()
         {
-            var m = await _sportsContext.XW_ProjectMode.Select(x => new ProjectModeDto
+            return await _sportsContext.XW_ProjectMode.Select(x => new ProjectModeDto
             {
                 Id = x.Id,
                 ProjectKind = x.ProjectKind,
                 Name = x.Name
             }).ToListAsync();
-            return m;
         }
 
         public async Task<List<TestingProjectDto>> OrgSportsProjectList(int orgId)
         {
-            var m = await _sportsContext.XW_TestingProject.Select(x => new TestingProjectDto
+            return await _sportsContext.XW_TestingProject.Select(x => new TestingProjectDto
             {
                 ProjectId = x.ProjectId,
                 IsOpen = x.IsOpen,
                 IsShow = x.IsShow,
                 ProjectName = x.ProjectName,
             }).ToListAsync();
-            return m;
         }
 
         public async Task<List<StudentInfoDto>> MinimumOfStudentInfoList(int orgId)
@@ -71,7 +68,7 @@ namespace AlneLio.Api.Services.Impl
             // Only students whose class and grade rows both exist are returned, because both joins
             // are inner joins.
             var schoolCode = await _sportsContext.School.Where(x => x.Id == orgId).Select(x => x.SchoolCode).FirstAsync();
-            var m = await (from s in _sportsContext.Student
+            return await (from s in _sportsContext.Student
                            join c in _sportsContext.Class on s.ClassId equals c.Id
                            join g in _sportsContext.Grade on c.GradeId equals g.Id
                            where s.SchoolCode == schoolCode
@@ -87,7 +84,6 @@ namespace AlneLio.Api.Services.Impl
                                Year = Convert.ToInt32(g.Year),
                                Semester = g.Semester,
                            }).ToListAsync();
-            return m;
         }
 
         /// <summary>
@@ -206,22 +202,6 @@ namespace AlneLio.Api.Services.Impl
                 foreach (var group in scoreItemListByGroup)
                 {
                     //遍历单个的rule
-                    var gradeBoyList = group.Where(x => x.Sex == 1).ToList();
-                    var gradeGirlList = group.Where(x => x.Sex == 2).ToList();
-                    // DefaultIfEmpty keeps Max from throwing when a grade has no rows for this
-                    // sex, and the result then falls back to 0.
-                    var gradeBoyMaxVal = gradeBoyList.DefaultIfEmpty()
-                                .Max(x => x?.MaxValue) ?? 0;
-                    var gradeBoyMinVal = gradeBoyList.DefaultIfEmpty()
-                                .Max(x => x?.MinValue) ?? 0;
-                    var gradeBoyMaxScore = gradeBoyList.DefaultIfEmpty()
-                                .Max(x => x?.Score) ?? 0;
-                    var gradeGirlMaxVal = gradeGirlList.DefaultIfEmpty()
-                                .Max(x => x?.MaxValue) ?? 0;
-                    var gradeGirlMinVal = gradeGirlList.DefaultIfEmpty()
-                                .Max(x => x?.MinValue) ?? 0;
-                    var gradeGirlMaxScore = gradeGirlList.DefaultIfEmpty()
-                                .Max(x => x?.Score) ?? 0;
                     var scoreRuleDto = new ScoreRuleDto()
                     {
                         GradeId = group.Key,
@@ -272,13 +252,12 @@ namespace AlneLio.Api.Services.Impl
                     // up the standard with the second reading.
                     if (dto.ProjectId == 21)
                     {
-                        var tempVal = stu.Achievement2;
                         // A standard matches when MinValue <= value < MaxValue, for the same
                         // category, grade and sex. The first match wins. With no match, Score and
                         // Rating keep whatever the device sent.
                         var hs = healthStandards.Where(x =>
                                 x.CategoryEnum.Equals(categoryEnum) && x.GradeId == stu.GradeId &&
-                                x.Sex == stu.Sex && tempVal >= x.MinValue && tempVal < x.MaxValue)
+                                x.Sex == stu.Sex && stu.Achievement2 >= x.MinValue && stu.Achievement2 < x.MaxValue)
                             .FirstOrDefault();
                         if (hs != null)
                         {
@@ -633,7 +612,7 @@ namespace AlneLio.Api.Services.Impl
 
             string headImgUrl = await _sportsContext.Student.Where(x => x.Id == student.StudentId).Select(x => x.Photo).FirstOrDefaultAsync();
 
-            var list = new TrainHistoryPersonVo()
+            return new TrainHistoryPersonVo()
             {
                 //年级排名
                 ClassName = student.ClassName,
@@ -646,7 +625,6 @@ namespace AlneLio.Api.Services.Impl
                 MonthRanking = monthList.FirstOrDefault(x => x.Entity.StudentId == student.StudentId)?.Rank.ToString() ?? "-1",
                 
             };
-            return list;
         }
 
         /// <summary>
@@ -703,14 +681,13 @@ namespace AlneLio.Api.Services.Impl
                 Score = x.Score,
                 Rank = index + 1
             }).ToList();
-            var tableDataPersonAnalysisVo = new TableDataPersonAnalysisVo
+            return new TableDataPersonAnalysisVo
             {
                 AllCount=trains.Sum(x=>x.TrainCount??0),
                 JoinCount=studentList.Count,
                 PassCount=studentList.Count(x=>x.Score>=60),
                 HistoryList = historyList,
             };
-            return tableDataPersonAnalysisVo;
         }
 
         /// <summary>
@@ -721,7 +698,7 @@ namespace AlneLio.Api.Services.Impl
         public async Task<List<GradeVo>> GetGradeListByOrg(int orgId)
         {
             var schoolCode = await _sportsContext.School.Where(x => x.Id == orgId).Select(x => x.SchoolCode).FirstAsync();
-            var list =await (from s in _sportsContext.SchoolAssocGrade
+            return await (from s in _sportsContext.SchoolAssocGrade
                             join g in _sportsContext.Grade
                             on s.GradeId equals g.Id
                             where s.SchoolCode == schoolCode
@@ -731,7 +708,6 @@ namespace AlneLio.Api.Services.Impl
                                 GradeName=g.GradeName
                             })
                 .ToListAsync();
-            return list;
         }
         /// <summary>
         /// 分数趋势分析
@@ -788,24 +764,22 @@ namespace AlneLio.Api.Services.Impl
                 Achievement = dto.ModelType != 7 ? x.Achievement == null ? "无数据" : x.Achievement.Value.ToString() : x.Achievement == null ? "无数据" : $"{x.Achievement.Value / 1000}.{x.Achievement.Value % 1000:D3}"
             }).ToList();
 
-            var returnData = new ScoreRankingVo()
+            return new ScoreRankingVo()
             {
                 Times = dto.Times,
                 Lists = returnList
             };
-            return returnData;
         }
 
         public async Task<List<ProjectVo>> GetProjectInfo(int orgId)
         {
-            var m = await _sportsContext.XW_ProjectMode.Select(x => new ProjectVo
+            return await _sportsContext.XW_ProjectMode.Select(x => new ProjectVo
             {
                 ProjectKind=x.ProjectKind,
                 ProjectId=x.ProjectKind,
                 ModelType=x.Id,
                 ProjectName=x.Name
             }).ToListAsync();
-            return m;
         }
 
         /// <summary>

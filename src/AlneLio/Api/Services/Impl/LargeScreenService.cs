@@ -81,7 +81,7 @@ namespace AlneLio.Api.Services.Impl
             var sportsTestData = _caching.Get<List<SportsTestDataDto>>(sportsTestDataKey);
             if (sportsTestData == null || sportsTestData.Count == 0)
             {
-                sportsTestData = await _sportsContext.SportsTestValue.Where(x => x.SchoolCode == schoolCode && (int)x.DataSource == 3).Select(x => new SportsTestDataDto
+                sportsTestData = await _sportsContext.SportsTestValue.Where(x => x.SchoolCode == schoolCode && x.DataSource == VOL.Entity.Enum.DataSource.PadInput).Select(x => new SportsTestDataDto
                 {
                     SchoolCode = x.SchoolCode,
                     CategoryValue = x.CategoryValue,
@@ -125,7 +125,7 @@ namespace AlneLio.Api.Services.Impl
                     Rank = index + 1,
                     StudentNo = x.StudentNo,
                     StudentName = x.StudentName,
-                    Value = x.CategoryValue == 1 ? $"{x.Height}cm/{x.Weight}kg" : $"{x.Value}{Tool.GetUnit((SportsTestItemType)x.CategoryValue)}"
+                    Value = x.CategoryValue == (int)SportsTestItemType.BMI ? $"{x.Height}cm/{x.Weight}kg" : $"{x.Value}{Tool.GetUnit((SportsTestItemType)x.CategoryValue)}"
                 }).ToList(),
 
                 FemaleRankList = g.Where(x => x.Sex == 2).OrderByDescending(x => x.Value).Take(10).Select((x, index) => new StudentScoreRankingDto
@@ -133,7 +133,7 @@ namespace AlneLio.Api.Services.Impl
                     Rank = index + 1,
                     StudentNo = x.StudentNo,
                     StudentName = x.StudentName,
-                    Value = x.CategoryValue == 1 ? $"{x.Height}cm/{x.Weight}kg" : $"{x.Value}{Tool.GetUnit((SportsTestItemType)x.CategoryValue)}"
+                    Value = x.CategoryValue == (int)SportsTestItemType.BMI ? $"{x.Height}cm/{x.Weight}kg" : $"{x.Value}{Tool.GetUnit((SportsTestItemType)x.CategoryValue)}"
                 }).ToList()
             }).ToList();
             res.ItemDatalist = itemData;
@@ -208,7 +208,7 @@ namespace AlneLio.Api.Services.Impl
             // the 50 newest after that time, so when more than 50 arrive between calls the older
             // ones are never sent.
             var data = await _sportsContext.SportsTestValue
-              .Where(s => s.SchoolCode == schoolCode && (int)s.DataSource == 3 && (!lastTime.HasValue || s.ScoreTime > lastTime.Value))
+              .Where(s => s.SchoolCode == schoolCode && s.DataSource == VOL.Entity.Enum.DataSource.PadInput && (!lastTime.HasValue || s.ScoreTime > lastTime.Value))
               .OrderByDescending(s => s.ScoreTime)
               .Select(s => new
               {
@@ -237,7 +237,7 @@ namespace AlneLio.Api.Services.Impl
                 Photo = studentPhotoDict.TryGetValue(x.StudentNo, out string? photo) ? photo : string.Empty,
                 GradeAndClassName = x.GradeName + "-" + x.ClassName,
                 CategoryValue = x.CategoryValue,
-                Value = x.CategoryValue == 1 ? $"{x.Height}cm/{x.Weight}kg" : $"{x.Value}{Tool.GetUnit((SportsTestItemType)x.CategoryValue)}",
+                Value = x.CategoryValue == (int)SportsTestItemType.BMI ? $"{x.Height}cm/{x.Weight}kg" : $"{x.Value}{Tool.GetUnit((SportsTestItemType)x.CategoryValue)}",
                 Score = x.Score,
                 Rank = string.IsNullOrEmpty(x.Rank) ? "不及格" : x.Rank,
                 ScoreTime = x.ScoreTime.ToString("yyyy-MM-dd HH:mm:ss"),

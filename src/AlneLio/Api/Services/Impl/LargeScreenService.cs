@@ -118,7 +118,7 @@ namespace AlneLio.Api.Services.Impl
             .Select(g => new ItemDataDto
             {
                 CategoryValue = g.Key,
-                ExcellentRate = (int)Math.Round(datalist.Count(x => x.CategoryValue == g.Key && x.Score > 80) * 100.0 / Math.Max(datalist.Count(x => x.CategoryValue == g.Key), 1), MidpointRounding.AwayFromZero),
+                ExcellentRate = ExcellentRateOf(g),
                
                 MaleRankList = g.Where(x => x.Sex == 1).OrderByDescending(x => x.Value).Take(10).Select((x, index) => new StudentScoreRankingDto
                 {
@@ -155,7 +155,7 @@ namespace AlneLio.Api.Services.Impl
                 ClassId = g.Key.ClassId,
                 ClassName = classList.Where(c => c.Id == g.Key.ClassId).Select(x => x.GradeName + "-" + x.ClassName).FirstOrDefault() ?? "",
                 Count = g.Count(),
-                ExcellentRate = (int)Math.Round(datalist.Count(x => x.ClassId == g.Key.ClassId && x.Score > 80) * 100.0 / Math.Max(datalist.Count(x => x.ClassId == g.Key.ClassId), 1), MidpointRounding.AwayFromZero)
+                ExcellentRate = ExcellentRateOf(datalist.Where(x => x.ClassId == g.Key.ClassId))
             }).OrderByDescending(x => x.ExcellentRate).Take(5).Select((x, index) =>
             {
                 x.Rank = index + 1;
@@ -176,6 +176,15 @@ namespace AlneLio.Api.Services.Impl
             res.BasicInfo.Increase = weekCount - lastWeekCount;
 
             return res;
+        }
+
+        /// <summary>
+        /// Share of the records scoring over 80, in whole percent rounded half away from zero; 0 for
+        /// no records.
+        /// </summary>
+        private static int ExcellentRateOf(IEnumerable<SportsTestDataDto> records)
+        {
+            return (int)Math.Round(records.Count(x => x.Score > 80) * 100.0 / Math.Max(records.Count(), 1), MidpointRounding.AwayFromZero);
         }
 
         /// <summary>
